@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+
+
+/// <summary>
+/// Both callbacks are empty, so this component does nothing at runtime.
+/// </summary>
+public class SpriteManager : MonoBehaviour
+{
+    // Start is called before the first frame update
+   
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
