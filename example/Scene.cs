@@ -57,6 +57,7 @@ public partial class Host
             { "bandaid", "bandaid" }, { "blue-tube", "blue-tube" }, { "orange-tube", "orange-tube" },
         };
         Sprite plucked = Blank("plucker closed");
+        Sprite[] injectionFrames = { Blank("injection 1"), Blank("injection 2"), Blank("injection 3"), Blank("injection 4") };
         for (int i = 0; i < tools.GetLength(0); i++)
         {
             GameObject tool = Make(tools[i, 0], null, -2.7f + i * 0.6f, -3.520841f);
@@ -69,7 +70,7 @@ public partial class Host
             drag.Tutorials = panel;
             drag.Phone = phone;
             drag.PluckerSprite = plucked;
-            drag.Sprites = new[] { Blank("injection 1"), Blank("injection 2"), Blank("injection 3"), Blank("injection 4") };
+            drag.Sprites = injectionFrames;
             if (tools[i, 1] != null)
             {
                 OnTrigger trigger = Make(tools[i, 1], tool).AddComponent<OnTrigger>();
