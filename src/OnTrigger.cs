@@ -51,9 +51,7 @@ public class OnTrigger : MonoBehaviour
                 obj = other.gameObject;
 
                 desinj = true;
-                // The extra argument is passed to the coroutine's parameter list; ReleaseInjection
-                // takes none.
-                transform.parent.gameObject.GetComponent<DragObject>().StartCoroutine("ReleaseInjection",3);
+                transform.parent.gameObject.GetComponent<DragObject>().StartCoroutine("ReleaseInjection");
             }
         }
         else if (gameObject.name == "plucker")
@@ -170,7 +168,7 @@ public class OnTrigger : MonoBehaviour
                 // Turning off the cut's collider stops the same cut from taking a second bandage
                 // and counting again.
                 other.gameObject.transform.GetComponent<PolygonCollider2D>().enabled = false;
-                transform.parent.gameObject.GetComponent<DragObject>().StartCoroutine("ReleaseObject",3);
+                transform.parent.gameObject.GetComponent<DragObject>().StartCoroutine("ReleaseObject");
                 AllTaskCompleted++;
 
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, not the engine: objects, components and the transform hierarchy,
 // with only the members that the scripts in src/ and the example use.
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -69,11 +70,19 @@ namespace UnityEngine
         internal bool awoken, started;
 
         /// <summary>
-        /// Runs the IEnumerator method of that name at once up to its first yield; the value is
-        /// passed only where the method takes a parameter.
+        /// Runs the IEnumerator method of that name at once up to its first yield, with the value
+        /// as its one parameter. As in the engine, a method that takes another number of
+        /// parameters than the call passes is not started, and an error is logged.
         /// </summary>
-        public void StartCoroutine(string methodName, object value)
+        public void StartCoroutine(string methodName, object value = null)
         {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            int passed = value == null ? 0 : 1;
+            if (GetType().GetMethod(methodName, flags).GetParameters().Length != passed)
+            {
+                Debug.Log("Coroutine '" + methodName + "' couldn't be started: its parameters don't match the call");
+                return;
+            }
             var routine = new Engine.Routine { owner = this, name = methodName };
             routine.body = (System.Collections.IEnumerator)Engine.Send(this, methodName, value);
             Engine.routines.Add(routine);
