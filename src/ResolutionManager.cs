@@ -112,8 +112,8 @@ public class ResolutionManager : MonoBehaviour
                 break;
             case "250:427":
 
-                BackGround[0].transform.localScale = new Vector3(0.02752307f, BackGround[0].transform.localScale.y, BackGround[0].transform.localScale.z);
-                BackGround[1].transform.localScale = new Vector3(0.02752307f, BackGround[1].transform.localScale.y, BackGround[1].transform.localScale.z);
+                BackGround[0].transform.localScale = new Vector3(0.9076725f, BackGround[0].transform.localScale.y, BackGround[0].transform.localScale.z);
+                BackGround[1].transform.localScale = new Vector3(0.9076725f, BackGround[1].transform.localScale.y, BackGround[1].transform.localScale.z);
                 ButtonsParant[0].transform.localScale = new Vector3(0.8234382f, ButtonsParant[0].transform.localScale.y, ButtonsParant[0].transform.localScale.z);
                 ButtonsParant[1].transform.localScale = new Vector3(0.8234382f, ButtonsParant[1].transform.localScale.y, ButtonsParant[1].transform.localScale.z);
                 TutorialsBG.transform.localPosition = new Vector3(0.388938f, TutorialsBG.transform.localPosition.y, TutorialsBG.transform.localPosition.z);

@@ -51,6 +51,8 @@ public class GameTests
         Assert.Equal(1f, unlisted["background"].transform.localScale.x);
         Assert.Equal(1f, unlisted["buttons"].transform.localScale.x);
         Assert.Equal(0f, unlisted["Tutorials"].transform.localPosition.x);
+
+        Assert.Equal(0.9076725f, new Host(1000, 1708)["background"].transform.localScale.x);
     }
 
     [Fact]
