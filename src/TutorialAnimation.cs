@@ -3,7 +3,8 @@ using UnityEngine;
 public class TutorialAnimation : MonoBehaviour
 {
 /// <summary>
-/// Static: the first instance reaching full size stops every other instance growing.
+/// Static: the first instance reaching full size stops every other instance growing, until an
+/// instance is enabled again.
 /// </summary>
 public static bool Scaleme = true;
 
@@ -28,6 +29,7 @@ public static bool Scaleme = true;
     {
 
         transform.localScale = new Vector3(0.2f,0.2f,1f);
+        Scaleme = true;
 
     }
 

@@ -65,6 +65,10 @@ public class GameTests
         Assert.True(hint.transform.localScale.x < 1);
         Play("wait 0.2");
         Assert.Equal(Vector3.one, hint.transform.localScale);
+        hint.SetActive(false);
+        hint.SetActive(true);
+        Play("wait 0.2");
+        Assert.Equal(Vector3.one, hint.transform.localScale);
 
         Play("drag 810 1440");
         Assert.Equal(new Vector3(1.40625f, 2.5f, 0), host["soap"].transform.position);
