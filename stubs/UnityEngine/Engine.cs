@@ -105,14 +105,20 @@ namespace UnityEngine
         /// </summary>
         internal static object Send(MonoBehaviour script, string message, object value)
         {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            MethodInfo method = script.GetType().GetMethod(message, flags);
+            MethodInfo method = Method(script, message);
             if (method == null)
             {
                 return null;
             }
             object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
             return method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+        }
+
+        /// <summary>The script's method of that name, private ones too; null where it has none.</summary>
+        internal static MethodInfo Method(MonoBehaviour script, string name)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            return script.GetType().GetMethod(name, flags);
         }
 
         private static void Broadcast(string message)

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine, not the engine: objects, components and the transform hierarchy,
 // with only the members that the scripts in src/ and the example use.
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -76,9 +75,8 @@ namespace UnityEngine
         /// </summary>
         public void StartCoroutine(string methodName, object value = null)
         {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             int passed = value == null ? 0 : 1;
-            if (GetType().GetMethod(methodName, flags).GetParameters().Length != passed)
+            if (Engine.Method(this, methodName).GetParameters().Length != passed)
             {
                 Debug.Log("Coroutine '" + methodName + "' couldn't be started: its parameters don't match the call");
                 return;
