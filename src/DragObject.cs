@@ -145,7 +145,7 @@ public class DragObject : MonoBehaviour
 
         GameObject.Find("SoundManager").GetComponent<Soundmanager>().PlayinjectionSound();
 
-        transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y - 0.35f, transform.localPosition.z); ;
+        transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y - 0.35f, transform.localPosition.z);
 
         gameObject.GetComponent<SpriteRenderer>().sprite = Sprites[0];
 
