@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security.Principal;
 
 /// <summary>
 /// Fits the scene to the device once, in Start, by matching the reduced screen ratio against a
